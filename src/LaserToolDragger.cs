@@ -1,0 +1,42 @@
+using GameData;
+using UnityEngine;
+
+/// <summary>
+/// Laser tool: the beam object is shown only while dragged and drawn one order above the tool.
+/// </summary>
+public class LaserToolDragger : DragHandler, IDragComponent
+{
+    private GameObject _anim;
+    private SpriteRenderer _tool;
+    private SpriteRenderer _been;
+    private int _topLayer = -10;
+
+    public override void Init()
+    {
+        _tool = transform.GetComponent<SpriteRenderer>();
+        _anim = gameObject.transform.Find("LaserBeen").gameObject;
+        _been = _anim.GetComponent<SpriteRenderer>();
+        _baseLayer = _tool.sortingOrder;
+    }
+    
+    public override void StartDrugAction()
+    {
+        _anim.SetActive(true);
+        _tool.sortingOrder = _topLayer;
+        _been.sortingOrder = _topLayer+1;
+    }
+
+    public override void EndDrugAction()
+    {
+        gameObject.transform.eulerAngles = _startPositionAngle;
+        _tool.sortingOrder = _baseLayer;
+        _been.sortingOrder = _baseLayer+1;
+        // The beam is hidden after its order is reset, so it is already at base+1 next time it is
+        // shown.
+        _anim.SetActive(false);
+    }
+    
+    public override void DrugingAction()
+    {
+    }
+}
