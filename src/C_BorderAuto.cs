@@ -16,16 +16,13 @@ public class C_BorderAuto : MonoBehaviour
             case TextAnchor.LowerLeft:
                 // Negating the right edge gives the left edge, which assumes the camera is centred
                 // on x = 0.
-                transform.position = new Vector3(-Camera.main.ScreenToWorldPoint(new Vector3(Screen.width, 0, 0)).x, -Camera.main.ScreenToWorldPoint(new Vector3(Screen.height, 0, 0)).y, transform.position.z);
+                transform.position = new Vector3(-Camera.main.ScreenToWorldPoint(new Vector3(Screen.width, 0, 0)).x, -Camera.main.ScreenToWorldPoint(new Vector3(0, Screen.height, 0)).y, transform.position.z);
                 break;
             case TextAnchor.LowerCenter:
-                // Screen.height is passed as the x of the screen point, so its y is that of screen
-                // row 0. The result is the bottom edge negated, which is the top under a centred
-                // camera.
-                transform.position = new Vector3(0, -Camera.main.ScreenToWorldPoint(new Vector3(Screen.height, 0, 0)).y, transform.position.z);
+                transform.position = new Vector3(0, -Camera.main.ScreenToWorldPoint(new Vector3(0, Screen.height, 0)).y, transform.position.z);
                 break;
             case TextAnchor.LowerRight:
-                transform.position = new Vector3(Camera.main.ScreenToWorldPoint(new Vector3(Screen.width, 0, 0)).x, -Camera.main.ScreenToWorldPoint(new Vector3(Screen.height, 0, 0)).y, transform.position.z);
+                transform.position = new Vector3(Camera.main.ScreenToWorldPoint(new Vector3(Screen.width, 0, 0)).x, -Camera.main.ScreenToWorldPoint(new Vector3(0, Screen.height, 0)).y, transform.position.z);
                 break;
             case TextAnchor.MiddleLeft:
                 // Uses the screen origin directly, unlike the negated corner cases.
@@ -38,13 +35,13 @@ public class C_BorderAuto : MonoBehaviour
                 transform.position = new Vector3(Camera.main.ScreenToWorldPoint(new Vector3(Screen.width, 0, 0)).x, transform.position.y, transform.position.z);
                 break;
             case TextAnchor.UpperLeft:
-                transform.position = new Vector3(-Camera.main.ScreenToWorldPoint(new Vector3(Screen.width, 0, 0)).x, Camera.main.ScreenToWorldPoint(new Vector3(Screen.height, 0, 0)).y, transform.position.z);
+                transform.position = new Vector3(-Camera.main.ScreenToWorldPoint(new Vector3(Screen.width, 0, 0)).x, Camera.main.ScreenToWorldPoint(new Vector3(0, Screen.height, 0)).y, transform.position.z);
                 break;
             case TextAnchor.UpperCenter:
-                transform.position = new Vector3(0, Camera.main.ScreenToWorldPoint(new Vector3(Screen.height, 0, 0)).y, transform.position.z);
+                transform.position = new Vector3(0, Camera.main.ScreenToWorldPoint(new Vector3(0, Screen.height, 0)).y, transform.position.z);
                 break;
             case TextAnchor.UpperRight:
-                transform.position = new Vector3(Camera.main.ScreenToWorldPoint(new Vector3(Screen.width, 0, 0)).x, Camera.main.ScreenToWorldPoint(new Vector3(Screen.height, 0, 0)).y, transform.position.z);
+                transform.position = new Vector3(Camera.main.ScreenToWorldPoint(new Vector3(Screen.width, 0, 0)).x, Camera.main.ScreenToWorldPoint(new Vector3(0, Screen.height, 0)).y, transform.position.z);
                 break;
             default:
                 // Any other anchor puts the object at the world origin.

@@ -30,6 +30,8 @@ public class C_ManagerDradetec : MonoBehaviour
             // C_YourData must be set before anything reads C_YourData.mc_this, such as
             // f_InitNorraRen or the reward load.
             this.GetComponent<C_YourData>().f_Init();
+            f_InitNorraRen();
+            mc_reward = GetComponent<C_Reward>().f_Init();
             this.GetComponentInChildren<C_PopUps>().f_Init();
         }
     }
@@ -85,8 +87,6 @@ public class C_ManagerDradetec : MonoBehaviour
     /// </summary>
     public static void f_RewardLoad()
     {
-        // mc_reward is static and is assigned nowhere in this class, so these calls need it set
-        // first.
         mc_reward.f_Load();
     }
 

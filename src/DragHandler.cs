@@ -40,9 +40,8 @@ public class DragHandler : MonoBehaviour , IPointerUpHandler, IEventSystemHandle
 
     protected IEnumerator MoveToStartPosition(Vector3 startPosition)
     {
-        // && binds tighter than ||, so this is x-above OR (x-below AND y-above) OR y-below.
         while (gameObject.transform.localPosition.x > startPosition.x + 0.001f ||
-               gameObject.transform.localPosition.x < startPosition.x - 0.001f &&
+               gameObject.transform.localPosition.x < startPosition.x - 0.001f ||
                gameObject.transform.localPosition.y > startPosition.y + 0.001f ||
                gameObject.transform.localPosition.y < startPosition.y - 0.001f)
         {

@@ -1,0 +1,6 @@
+/// <summary>
+/// Marks a drag component of a tool.
+/// </summary>
+public interface IDragComponent
+{
+}
