@@ -27,6 +27,8 @@ namespace Example
             var words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
             if (words.Length == 0)
                 return true;
+            // A path given alone may hold spaces, as "Main Camera" does.
+            var path = string.Join(" ", words.Skip(1));
             try
             {
                 switch (words[0])
@@ -34,7 +36,7 @@ namespace Example
                     case "quit":
                         return false;
                     case "show":
-                        Show(words[1]);
+                        Show(path);
                         return true;
                     case "frames":
                         Frames(int.Parse(words[1]));
@@ -54,11 +56,11 @@ namespace Example
                         Engine.Press(ScreenPoint(words), null);
                         break;
                     case "down":
-                        var target = Locate(words[1]);
-                        if (target != null && target.activeInHierarchy)
+                        var target = Locate(path);
+                        if (target.activeInHierarchy)
                             Engine.Press(Camera.main.WorldToScreenPoint(target.transform.position), target);
                         else
-                            Debug.Log(words[1] + ": not active");
+                            Debug.Log(path + ": not active");
                         break;
                     case "move":
                         Engine.Move(ScreenPoint(words));
