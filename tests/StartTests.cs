@@ -1,6 +1,4 @@
 using System.Linq;
-using GameApp;
-using GameCore.Managers;
 using Xunit;
 using static Tests.Play;
 
