@@ -34,7 +34,8 @@ public class AirToolDragComponent : DragHandler, IDragComponent, IPointerUpHandl
     public override void EndDrugAction()
     {
         gameObject.transform.eulerAngles = _startPositionAngle;
-        // Sorting orders are not restored here.
+        _sprite.sortingOrder = _baseLayer;
+        _wireSprite.sortingOrder = _baseWireLayer;
         _coroutine = StartCoroutine(MoveToStartPosition(PositionHolder.GetPositionByName(gameObject.name)));
     }
     

@@ -11,19 +11,20 @@ namespace Tests
         private const string ICON = "Game/ProgressBarHolder/ProgressBar/progressIconBg/Icon";
 
         /// <summary>
-        /// Each animal's treatment: the first tool, then for each report the tool shown next; after the
-        /// last report the named tool is put back (or the manager ends the treatment itself).
+        /// Each animal's treatment: the first tool, then for each report the tool shown next (work past a
+        /// goal moves nothing on); after the last report the named tool is put back (or the manager ends
+        /// the treatment itself).
         /// </summary>
         public static readonly TheoryData<string, string, string, string> Treatments = new TheoryData<string, string, string, string>
         {
             { "CROCODILE_SCENE", "Toothbrush",
                 "DIRT 306>Pincet|RABBISH 3>Zond|CARIES_PART_1 9>AirToolDragger|AIR_TOOL 1>Bormachine|CARIES_PART_2 306>PlombaTool|CARIES_PART_3 9>LaserTool|CARIES_PART_4 306>none", "LaserTool" },
             { "GIPPO_SCENE", "Toothbrush_Gippo",
-                "DIRT 306>Ultraviolettool|WHITING 306>StoneTool|STONES 306>XrayScreen|PHLUS_SCAN 1>Syringe|SYRINGE 19>Knife|CUTTING 4>Tampon|TAMPON_ACTION 160>Spray|SCAR 125>Spray", "Spray" },
+                "DIRT 306>Ultraviolettool|WHITING 306>StoneTool|WHITING 1>StoneTool|STONES 306>XrayScreen|STONES 1>XrayScreen|PHLUS_SCAN 1>Syringe|SYRINGE 19>Knife|CUTTING 4>Tampon|TAMPON_ACTION 160>Spray|SCAR 125>Spray", "Spray" },
             { "GORILLA_SCENE", "Pincet",
-                "RABBISH 3>Toothbrush_Gorilla|DIRT 306>Ultraviolettool|WHITING 306>StoneTool|STONES 306>Breckets|BRECKETS 12>", null },
+                "RABBISH 3>Toothbrush_Gorilla|DIRT 306>Ultraviolettool|WHITING 306>StoneTool|WHITING 1>StoneTool|STONES 306>Breckets|STONES 1>Breckets|BRECKETS 12>", null },
             { "LION_SCENE", "Pincet",
-                "RABBISH 3>Toothbrush_Lion|DIRT 306>Syringe|SYRINGE 68>DentClip|TEETH_PULLING 8>NewTooth|IMPLANT_SETTING 4>CreamTool|CRACK_CREAMING 2>PolishingMachine|POLISHING 502>none", "PolishingMachine" },
+                "RABBISH 3>Toothbrush_Lion|DIRT 306>Syringe|SYRINGE 68>DentClip|TEETH_PULLING 8>NewTooth|IMPLANT_SETTING 4>CreamTool|CRACK_CREAMING 2>PolishingMachine|POLISHING 502>none|POLISHING 1>none", "PolishingMachine" },
         };
 
         /// <summary>Plays the treatment of the loaded animal scene and returns what its end printed.</summary>
@@ -35,6 +36,7 @@ namespace Tests
             foreach (var step in steps.Split('|').Select(step => step.Split('>')))
             {
                 output = Run("report " + step[0], "frames 200");
+                Assert.DoesNotContain("[exception]", output);
                 if (step[1] != "")
                     Assert.Equal(step[1], Field(Show(ICON), "sprite"));
             }

@@ -190,11 +190,11 @@ namespace GameCore.Managers
         private void ChangeStateTimer(object obj)
         {
             _currentProgress = 0;
+            if (_currentState + 1 >= stateData.Count)
+                return;
+
             _currentState++;
             ReDrawProgress();
-
-            if (_currentState >= stateData.Count)
-                return;
 
             if (_currentState == 1)
             {

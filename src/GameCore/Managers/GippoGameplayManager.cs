@@ -156,7 +156,7 @@ namespace GameCore.Managers
                     _toothStoneCleaned++;
                     _progress.UpdateProgress();
                     _gamePage.PlayerProgressUpdated(true);
-                    if (_toothStoneCleaned >= STONES_GOAL)
+                    if (_toothStoneCleaned == STONES_GOAL)
                     {
                         SetNextGamePhase();
                         _progress.SetNextState();
@@ -166,7 +166,7 @@ namespace GameCore.Managers
                 case TypeOfDisease.WHITING:
                     _cleaningProcedure++;
                     _progress.UpdateProgress();
-                    if (_cleaningProcedure >= SMALL_STEP_GOAL)
+                    if (_cleaningProcedure == SMALL_STEP_GOAL)
                     {
                         _gamePage.PlayerProgressUpdated(true);
                         SetNextGamePhase();

@@ -107,7 +107,7 @@ namespace GameCore.Managers
                     _toothStoneCleaned++;
                     _progress.UpdateProgress();
                     _gamePage.PlayerProgressUpdated(true);
-                    if (_toothStoneCleaned >= SMALL_STEP_GOAL)
+                    if (_toothStoneCleaned == SMALL_STEP_GOAL)
                     {
                         SetNextGamePhase();
                         _progress.SetNextState();
@@ -117,7 +117,7 @@ namespace GameCore.Managers
                 case TypeOfDisease.WHITING:
                     _cleaningProcedure++;
                     _progress.UpdateProgress();
-                    if (_cleaningProcedure >= SMALL_STEP_GOAL)
+                    if (_cleaningProcedure == SMALL_STEP_GOAL)
                     {
                         _gamePage.PlayerProgressUpdated(true);
                         SetNextGamePhase();
