@@ -23,7 +23,7 @@ public class AirToolDragComponent : DragHandler, IDragComponent, IPointerUpHandl
         _baseWireLayer = _wireSprite.sortingOrder;
     }
     
-    public override void StartDrugAction()
+    public override void StartDragAction()
     {
         _sprite.sortingOrder = _topLayer;
         // Wire is one order below the tool so it draws behind it.
@@ -31,7 +31,7 @@ public class AirToolDragComponent : DragHandler, IDragComponent, IPointerUpHandl
         gameObject.transform.eulerAngles = Vector3.zero;
     }
 
-    public override void EndDrugAction()
+    public override void EndDragAction()
     {
         gameObject.transform.eulerAngles = _startPositionAngle;
         _sprite.sortingOrder = _baseLayer;
@@ -39,7 +39,7 @@ public class AirToolDragComponent : DragHandler, IDragComponent, IPointerUpHandl
         _coroutine = StartCoroutine(MoveToStartPosition(PositionHolder.GetPositionByName(gameObject.name)));
     }
     
-    public override void DrugingAction()
+    public override void DraggingAction()
     {
         // Each clamp also forces local Z to 0.
         if (gameObject.transform.localPosition.y >= _maxHeightDist)

@@ -19,7 +19,7 @@ class BormachineDragComponent : DragHandler
         _rotatorSprite = _toolSprite.transform.Find(ROTATOR).GetComponent<SpriteRenderer>();
     }
     
-    public override void StartDrugAction()
+    public override void StartDragAction()
     {
         _toolSprite.sortingOrder = _topLayer;
         _rotatorSprite.sortingOrder = _topLayer - 1;
@@ -28,7 +28,7 @@ class BormachineDragComponent : DragHandler
     /// <summary>
     /// No return coroutine runs here, so the drill is not moved back by this override.
     /// </summary>
-    public override void EndDrugAction()
+    public override void EndDragAction()
     {
         _toolSprite.sortingOrder = _baseLayer;
         _rotatorSprite.sortingOrder = _baseLayer - 1;

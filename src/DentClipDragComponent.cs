@@ -21,7 +21,7 @@ class DentClipDragComponent : DragHandler, IDragComponent
         _holderPoint = transform.Find("HolderPoint");
     }
     
-    public override void StartDrugAction()
+    public override void StartDragAction()
     {
         _topSprite.sortingOrder = _topLayer;
         // The bottom part takes the top part's base order, not its own.
@@ -33,7 +33,7 @@ class DentClipDragComponent : DragHandler, IDragComponent
         }
     }
 
-    public override void EndDrugAction()
+    public override void EndDragAction()
     {
         gameObject.transform.eulerAngles = _startPositionAngle;
         _topSprite.sortingOrder = _topBaseLayer;
@@ -45,7 +45,7 @@ class DentClipDragComponent : DragHandler, IDragComponent
         }
     }
     
-    public override void DrugingAction()
+    public override void DraggingAction()
     {
     }
 }

@@ -3,7 +3,6 @@ using UnityEngine;
 using System.Collections;
 using GameData;
 using UnityEngine.EventSystems;
-using Object = System.Object;
 
 /// <summary>
 /// Base drag handler for tools: the tool follows the pointer while held and, when released, usually
@@ -23,12 +22,12 @@ public class DragHandler : MonoBehaviour , IPointerUpHandler, IEventSystemHandle
     /// <summary>
     /// Default rotation while a tool is held: 20 degrees about Z.
     /// </summary>
-    protected Vector3 _angelForToolInUse = new Vector3(0, 0, 20);
+    protected Vector3 _angleForToolInUse = new Vector3(0, 0, 20);
     protected Vector3 _startPositionAngle = new Vector3(0, 0, 0);
     private float _speed = 15f;
     private bool _canDrag = true;
     private string TOOTHBRUSH_POINT = "ToothbrashPointer";
-    protected int _drugLayer = -10;
+    protected int _dragLayer = -10;
     protected ITimerManager _timer;
 
     private void Start()
@@ -92,7 +91,7 @@ public class DragHandler : MonoBehaviour , IPointerUpHandler, IEventSystemHandle
             return;
         // Runs before the coroutines are stopped, so subclass layer changes apply even when this
         // is called from a pointer-down.
-        StartDrugAction();
+        StartDragAction();
         if (_coroutine != null)
         {
             StopCoroutine(_coroutine); 
@@ -116,7 +115,7 @@ public class DragHandler : MonoBehaviour , IPointerUpHandler, IEventSystemHandle
         {
             case "Toothbrush": case "Toothbrush_Gippo": case "Toothbrush_Gorilla": case "Toothbrush_Lion":
                 transform.Find(TOOTHBRUSH_POINT).GetComponent<BrushComponent>().isInHand = true;
-                gameObject.transform.eulerAngles = _angelForToolInUse;
+                gameObject.transform.eulerAngles = _angleForToolInUse;
                 gameObject.transform.localScale = Vector3.one;
                 break;
             case "NewTooth":
@@ -127,13 +126,13 @@ public class DragHandler : MonoBehaviour , IPointerUpHandler, IEventSystemHandle
                 gameObject.transform.localScale = new Vector2(1.4f, 1.4f);
                 break;
             case "XrayScreen":
-                gameObject.transform.eulerAngles = _angelForToolInUse;
+                gameObject.transform.eulerAngles = _angleForToolInUse;
                 gameObject.transform.localScale = new Vector3(0.8f,0.8f,0.8f);
                 isDragActive = true;
                 _sprite.sortingOrder = -6;
                 break;
             case "Spray":
-                gameObject.transform.eulerAngles = _angelForToolInUse;
+                gameObject.transform.eulerAngles = _angleForToolInUse;
                 gameObject.transform.localScale = new Vector3(0.8f,0.8f,0.8f);
                 isDragActive = true;
                 break;
@@ -147,11 +146,11 @@ public class DragHandler : MonoBehaviour , IPointerUpHandler, IEventSystemHandle
                 gameObject.transform.localScale = Vector3.one;
                 break;
             case "StoneTool": case "Ultraviolettool":
-                gameObject.transform.eulerAngles =_angelForToolInUse;
+                gameObject.transform.eulerAngles =_angleForToolInUse;
                 gameObject.transform.localScale = new Vector3(0.8f,0.8f,1f);
                 break;
             default:
-                gameObject.transform.eulerAngles =_angelForToolInUse;
+                gameObject.transform.eulerAngles =_angleForToolInUse;
                 gameObject.transform.localScale = Vector3.one;
                 break;
         }
@@ -175,7 +174,7 @@ public class DragHandler : MonoBehaviour , IPointerUpHandler, IEventSystemHandle
                     StopCoroutine(_moveCoroutine);
             }
             // The air tool snaps straight to the pointer instead of easing, so its clamp in
-            // DrugingAction works on the final position.
+            // DraggingAction works on the final position.
             if (gameObject.name == "AirToolDragger")
             {
                 gameObject.transform.position = newPos;
@@ -185,7 +184,7 @@ public class DragHandler : MonoBehaviour , IPointerUpHandler, IEventSystemHandle
                 // A new easing coroutine is started every drag event, replacing the one before it.
                 _moveCoroutine = StartCoroutine(MoveToPoint(newPos));
             }
-            DrugingAction();
+            DraggingAction();
         }
     }
 
@@ -216,7 +215,7 @@ public class DragHandler : MonoBehaviour , IPointerUpHandler, IEventSystemHandle
             StopCoroutine(_moveCoroutine); 
             _moveCoroutine = null;
         }
-        EndDrugAction();
+        EndDragAction();
         _gameplay.SetPupilsTarget(null);
         // Where the tool returns to and its resting scale depend on the name; names not listed
         // return to the position stored under their name at 0.7 scale.
@@ -250,7 +249,7 @@ public class DragHandler : MonoBehaviour , IPointerUpHandler, IEventSystemHandle
                 }
                 else
                 {
-                    gameObject.transform.eulerAngles =_angelForToolInUse;
+                    gameObject.transform.eulerAngles =_angleForToolInUse;
                 }
                 break;
             // X-ray screen and air tools stay where they are dropped.
@@ -292,14 +291,14 @@ public class DragHandler : MonoBehaviour , IPointerUpHandler, IEventSystemHandle
     /// <summary>
     /// Виртуальный метод начала действия перемещения объекта
     /// </summary>
-    public virtual void StartDrugAction()
+    public virtual void StartDragAction()
     {
-        _sprite.sortingOrder = _drugLayer;
+        _sprite.sortingOrder = _dragLayer;
     }
     /// <summary>
     /// Виртуальный метод окончания действия перемещения объекта
     /// </summary>
-    public virtual void EndDrugAction()
+    public virtual void EndDragAction()
     {
         gameObject.transform.eulerAngles = _startPositionAngle;
         _sprite.sortingOrder = _baseLayer;
@@ -307,7 +306,7 @@ public class DragHandler : MonoBehaviour , IPointerUpHandler, IEventSystemHandle
     /// <summary>
     /// Виртуальный метод действия в процессе перемещения объекта
     /// </summary>
-    public virtual void DrugingAction()
+    public virtual void DraggingAction()
     {
     }
     
@@ -329,7 +328,7 @@ public class DragHandler : MonoBehaviour , IPointerUpHandler, IEventSystemHandle
     /// <summary>
     /// Stops both the return and the follow coroutines without moving the tool.
     /// </summary>
-    public void StopMyCoroutins()
+    public void StopMyCoroutines()
     {
         if (_coroutine != null)
         {

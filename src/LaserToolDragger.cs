@@ -19,14 +19,14 @@ public class LaserToolDragger : DragHandler, IDragComponent
         _baseLayer = _tool.sortingOrder;
     }
     
-    public override void StartDrugAction()
+    public override void StartDragAction()
     {
         _anim.SetActive(true);
         _tool.sortingOrder = _topLayer;
         _been.sortingOrder = _topLayer+1;
     }
 
-    public override void EndDrugAction()
+    public override void EndDragAction()
     {
         gameObject.transform.eulerAngles = _startPositionAngle;
         _tool.sortingOrder = _baseLayer;
@@ -36,7 +36,7 @@ public class LaserToolDragger : DragHandler, IDragComponent
         _anim.SetActive(false);
     }
     
-    public override void DrugingAction()
+    public override void DraggingAction()
     {
     }
 }
