@@ -11,12 +11,12 @@ public class CameraDrag : MonoBehaviour
 {
     private Coroutine _coroutine;
     private Vector3 _endPosition;
-    private Vector3 _startDurg;
+    private Vector3 _dragStart;
     private Vector3 _cursorPositionCache;
     private Transform _leftCamPoint;
     private Transform _rightCamPoint;
     private Transform _rightBlockPoint;
-    private Transform _leftBlockingPoint;
+    private Transform _leftBlockPoint;
     private ICameraFollowFunctionality _cameraFollow;
 
     public bool IsDragable { get; set; }
@@ -28,7 +28,7 @@ public class CameraDrag : MonoBehaviour
         _leftCamPoint = gameObject.transform.Find("LeftCamPoint");
         _rightCamPoint = gameObject.transform.Find("RightCamPoint");
         _rightBlockPoint = GameObject.Find("Game/BackgroundHolder/Room/RightBlockPoint").transform;
-        _leftBlockingPoint = GameObject.Find("Game/BackgroundHolder/Room/LeftBlockPoint").transform;
+        _leftBlockPoint = GameObject.Find("Game/BackgroundHolder/Room/LeftBlockPoint").transform;
         IsDragable = false;
         IsDragging = false;
         _cameraFollow =
@@ -39,11 +39,10 @@ public class CameraDrag : MonoBehaviour
     {
         if (Input.GetMouseButtonDown(0))
         {
-            Vector3 mousePos3 = new Vector3(Input.mousePosition.x, Input.mousePosition.y, Input.mousePosition.z);
-            var newPos = Camera.main.ScreenToWorldPoint(mousePos3);
+            var newPos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
             // Only X of the press point is kept; Y and Z come from the current position so the pan
             // stays horizontal.
-            _startDurg = new Vector3(newPos.x, gameObject.transform.localPosition.y, gameObject.transform.localPosition.z);
+            _dragStart = new Vector3(newPos.x, gameObject.transform.localPosition.y, gameObject.transform.localPosition.z);
             IsDragging = true;
             // Following is paused while the player drags, and the release branch below switches it
             // back on.
@@ -61,8 +60,7 @@ public class CameraDrag : MonoBehaviour
         
         if (Input.GetMouseButton(0))
         {
-            var mousePos3 = new Vector3(Input.mousePosition.x, Input.mousePosition.y, Input.mousePosition.z);
-            var newPos = Camera.main.ScreenToWorldPoint(mousePos3);
+            var newPos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
             
             // A new move coroutine starts only when the cursor's world point changes, so holding
             // still does not restart it every frame.
@@ -70,12 +68,12 @@ public class CameraDrag : MonoBehaviour
             {
                 // Dragging right gives a negative distance, so the view moves opposite to the
                 // cursor, as if the scene were pulled along.
-                var newDrugDist = _startDurg.x - newPos.x;
-                _endPosition = new Vector3(gameObject.transform.localPosition.x + newDrugDist, gameObject.transform.localPosition.y, gameObject.transform.localPosition.z);
+                var newDragDist = _dragStart.x - newPos.x;
+                _endPosition = new Vector3(gameObject.transform.localPosition.x + newDragDist, gameObject.transform.localPosition.y, gameObject.transform.localPosition.z);
 
                 // This compares a world X with a local X; when they match, the rest of Update is
                 // skipped, including the cursor cache.
-                if (_startDurg.x == _endPosition.x)
+                if (_dragStart.x == _endPosition.x)
                 {
                     return;
                 }
@@ -110,7 +108,7 @@ public class CameraDrag : MonoBehaviour
                     gameObject.transform.localPosition.z);
                 yield return new WaitForEndOfFrame();
             }
-            else if (_leftCamPoint.position.x - 0.1f < _leftBlockingPoint.position.x)
+            else if (_leftCamPoint.position.x - 0.1f < _leftBlockPoint.position.x)
             {
                 gameObject.transform.localPosition = new Vector3(gameObject.transform.localPosition.x + 0.01f, gameObject.transform.localPosition.y,
                     gameObject.transform.localPosition.z);
@@ -121,9 +119,9 @@ public class CameraDrag : MonoBehaviour
             {
                 // Half the width between the two camera points is added to the target; if the edge
                 // would pass a block point, the target is clamped 0.1 inside it.
-                if (_endPosition.x - (_rightCamPoint.transform.position.x - _leftCamPoint.transform.position.x) / 2 <= _leftBlockingPoint.position.x)
+                if (_endPosition.x - (_rightCamPoint.transform.position.x - _leftCamPoint.transform.position.x) / 2 <= _leftBlockPoint.position.x)
                 {
-                    gameObject.transform.localPosition = Vector3.Lerp(gameObject.transform.localPosition, new Vector3(_leftBlockingPoint.position.x + (_rightCamPoint.transform.position.x - _leftCamPoint.transform.position.x) / 2 +0.1f, _endPosition.y, _endPosition.z), Time.deltaTime * 10);
+                    gameObject.transform.localPosition = Vector3.Lerp(gameObject.transform.localPosition, new Vector3(_leftBlockPoint.position.x + (_rightCamPoint.transform.position.x - _leftCamPoint.transform.position.x) / 2 +0.1f, _endPosition.y, _endPosition.z), Time.deltaTime * 10);
                 } else if (_endPosition.x + (_rightCamPoint.transform.position.x - _leftCamPoint.transform.position.x) / 2>= _rightBlockPoint.position.x)
                 {
                     gameObject.transform.localPosition = Vector3.Lerp(gameObject.transform.localPosition, new Vector3(_rightBlockPoint.position.x - (_rightCamPoint.transform.position.x - _leftCamPoint.transform.position.x) / 2 -0.1f, _endPosition.y, _endPosition.z), Time.deltaTime * 10);
