@@ -55,10 +55,10 @@ public class AirToolDragComponent : DragHandler, IDragComponent, IPointerUpHandl
     public void OnPointerUp(PointerEventData eventData)
     {
         // The tool is activated on release only if its collider has cached a hit.
-        var _collider = transform.Find("AirTool").GetComponent<AirToolComponent>();
-        if (_collider.colliderCache != null)
+        var airTool = transform.Find("AirTool").GetComponent<AirToolComponent>();
+        if (airTool.colliderCache != null)
         {
-            _collider.ToolActivation();
+            airTool.ToolActivation();
         }
     }
 }

@@ -13,7 +13,7 @@ public class BadTeethShakeComponent : MonoBehaviour
 
     private const string STOP_SHAKE = "StopShake";
     private const string START_SHAKE = "StartShake";
-    private const string COLLISIOIN_OBJECT = "CollisionObject";
+    private const string COLLISION_OBJECT = "CollisionObject";
 
     #endregion
     #region data
@@ -37,7 +37,7 @@ public class BadTeethShakeComponent : MonoBehaviour
     private void OnTriggerEnter2D(Collider2D collider)
     {
         GamePhases state = Game.Instance.GetManager<IGameplayManager>().GetCurrentGameState();
-        if (state == GamePhases.DENT_CLIP && collider.name == COLLISIOIN_OBJECT)
+        if (state == GamePhases.DENT_CLIP && collider.name == COLLISION_OBJECT)
         {
             GameObject badToothPart = collider.gameObject.GetComponent<DentClipComponent>().badToothPart;
 
@@ -58,7 +58,7 @@ public class BadTeethShakeComponent : MonoBehaviour
     private void OnTriggerStay2D(Collider2D collider)
     {
         GamePhases state = Game.Instance.GetManager<IGameplayManager>().GetCurrentGameState();
-        if (state == GamePhases.DENT_CLIP && collider.name == COLLISIOIN_OBJECT)
+        if (state == GamePhases.DENT_CLIP && collider.name == COLLISION_OBJECT)
         {
             // Checked every stay frame so the state follows the clip as it moves between bad and
             // good parts.
@@ -83,7 +83,7 @@ public class BadTeethShakeComponent : MonoBehaviour
     private void OnTriggerExit2D(Collider2D collider)
     {
         // Exit stops the shake in any game phase.
-        if (collider.name == COLLISIOIN_OBJECT)
+        if (collider.name == COLLISION_OBJECT)
         {
             if (_anim.enabled)
             {

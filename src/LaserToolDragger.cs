@@ -6,34 +6,34 @@ using UnityEngine;
 /// </summary>
 public class LaserToolDragger : DragHandler, IDragComponent
 {
-    private GameObject _anim;
+    private GameObject _beam;
     private SpriteRenderer _tool;
-    private SpriteRenderer _been;
+    private SpriteRenderer _beamSprite;
     private int _topLayer = -10;
 
     public override void Init()
     {
         _tool = transform.GetComponent<SpriteRenderer>();
-        _anim = gameObject.transform.Find("LaserBeen").gameObject;
-        _been = _anim.GetComponent<SpriteRenderer>();
+        _beam = gameObject.transform.Find("LaserBeen").gameObject;
+        _beamSprite = _beam.GetComponent<SpriteRenderer>();
         _baseLayer = _tool.sortingOrder;
     }
     
     public override void StartDragAction()
     {
-        _anim.SetActive(true);
+        _beam.SetActive(true);
         _tool.sortingOrder = _topLayer;
-        _been.sortingOrder = _topLayer+1;
+        _beamSprite.sortingOrder = _topLayer+1;
     }
 
     public override void EndDragAction()
     {
         gameObject.transform.eulerAngles = _startPositionAngle;
         _tool.sortingOrder = _baseLayer;
-        _been.sortingOrder = _baseLayer+1;
+        _beamSprite.sortingOrder = _baseLayer+1;
         // The beam is hidden after its order is reset, so it is already at base+1 next time it is
         // shown.
-        _anim.SetActive(false);
+        _beam.SetActive(false);
     }
     
     public override void DraggingAction()
