@@ -24,7 +24,7 @@ namespace GameCore.Managers
         /// <summary>
         /// Переменные статуса наличия мусора между зубов
         /// </summary>
-        private int _rabbishCounter;
+        private int _rubbishCounter;
 
         /// <summary>
         /// Переменные статуса прохождения конкретного задания
@@ -53,7 +53,7 @@ namespace GameCore.Managers
 
         private bool _isSecondPartPassed;
         private bool _isThirdPartPassed;
-        private bool _isAirSetted;
+        private bool _isAirSet;
 
         /// <summary>
         /// Интерфейс геймплеймани на странице
@@ -107,10 +107,10 @@ namespace GameCore.Managers
 
                     break;
                 case TypeOfDisease.RABBISH:
-                    _rabbishCounter++;
+                    _rubbishCounter++;
                     _progress.UpdateProgress();
                     _gamePage.PlayerProgressUpdated(true);
-                    if (_rabbishCounter == GOAL_COUNT)
+                    if (_rubbishCounter == GOAL_COUNT)
                     {
                         SetNextGamePhase();
                         _progress.SetNextState();
@@ -153,13 +153,13 @@ namespace GameCore.Managers
                 case TypeOfDisease.AIR_TOOL:
                     _progress.UpdateProgress();
                     _gamePage.PlayerProgressUpdated(true);
-                    if (!_isAirSetted)
+                    if (!_isAirSet)
                     {
                         SetNextGamePhase();
                         _progress.SetNextState();
                     }
 
-                    _isAirSetted = true;
+                    _isAirSet = true;
                     break;
                 case TypeOfDisease.CARIES_PART_4:
                     _cariesPart4Counter++;
@@ -219,7 +219,7 @@ namespace GameCore.Managers
         private bool CheckFirstPartStatus()
         {
             if (_cleanTeethCounter >= SMALL_STEP_GOAL && _cariesPart1Counter >= ZOND_AND_PLOMBA_GOAL &&
-                _rabbishCounter >= GOAL_COUNT)
+                _rubbishCounter >= GOAL_COUNT)
                 return true;
             return false;
         }
@@ -230,7 +230,7 @@ namespace GameCore.Managers
         /// <returns></returns>
         private bool CheckSecondPartStatus()
         {
-            if (_isAirSetted) return true;
+            if (_isAirSet) return true;
 
             return false;
         }

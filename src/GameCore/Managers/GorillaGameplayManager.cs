@@ -26,11 +26,11 @@ namespace GameCore.Managers
         /// <summary>
         /// Переменные статуса наличия мусора между зубов
         /// </summary>
-        private int _rubbishCleand;
+        private int _rubbishCleaned;
 
         private int _toothStoneCleaned;
         private int _cleaningProcedure;
-        private int _brecketsSetted;
+        private int _brecketsSet;
 
         /// <summary>
         /// Переменные определения окончания этапов
@@ -93,10 +93,10 @@ namespace GameCore.Managers
 
                     break;
                 case TypeOfDisease.RABBISH:
-                    _rubbishCleand++;
+                    _rubbishCleaned++;
                     _progress.UpdateProgress();
                     _gamePage.PlayerProgressUpdated(true);
-                    if (_rubbishCleand >= GOAL_COUNT)
+                    if (_rubbishCleaned >= GOAL_COUNT)
                     {
                         SetNextGamePhase();
                         _progress.SetNextState();
@@ -126,10 +126,10 @@ namespace GameCore.Managers
 
                     break;
                 case TypeOfDisease.BRECKETS:
-                    _brecketsSetted++;
+                    _brecketsSet++;
                     _progress.UpdateProgress();
                     _gamePage.PlayerProgressUpdated(true);
-                    if (_brecketsSetted >= BRECKETS_GOAL)
+                    if (_brecketsSet >= BRECKETS_GOAL)
                     {
                         SetNextGamePhase();
                     }
@@ -181,7 +181,7 @@ namespace GameCore.Managers
         /// <returns></returns>
         private bool CheckFirstPartStatus()
         {
-            if (_cleanTeethCounter >= SMALL_STEP_GOAL && _rubbishCleand >= GOAL_COUNT) return true;
+            if (_cleanTeethCounter >= SMALL_STEP_GOAL && _rubbishCleaned >= GOAL_COUNT) return true;
             return false;
         }
 
@@ -201,7 +201,7 @@ namespace GameCore.Managers
         /// <returns></returns>
         private bool CheckThirdPartStatus()
         {
-            if (_brecketsSetted >= BRECKETS_GOAL) return true;
+            if (_brecketsSet >= BRECKETS_GOAL) return true;
             return false;
         }
 

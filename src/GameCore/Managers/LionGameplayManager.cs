@@ -12,25 +12,25 @@ namespace GameCore.Managers
         /// <summary>
         /// Количество игровых объектов, чью обработку необходимо закончить для начала следущего игрового этапа
         /// </summary>
-        private const int POLISHING_GOAL = 2;
+        private const int CREAM_GOAL = 2;
 
         private const int GOAL_COUNT = 3;
         private const int SMALL_STEP_GOAL = 306;
         private const int SMALLEST_STEP_GOAL = 202;
         private const int SYRINGE_GOAL = 68;
-        private const int POOLING_TEETH_GOAL = 8;
+        private const int PULLING_TEETH_GOAL = 8;
         private const int CHANGE_TEETH_GOAL_COUNT = 4;
-        private const int POOLING_TOOL_TEETH_GOAL = 502;
+        private const int POLISHING_GOAL = 502;
 
         /// <summary>
         /// Переменные отчета определенных действий под воздействием инструмента
         /// </summary>
         private int _cleanTeethCounter;
 
-        private int _rabbishCleaned;
+        private int _rubbishCleaned;
         private int _injectionDone;
         private int _dentClipsDone;
-        private int _toothSetted;
+        private int _toothSet;
         private int _creamCovered;
         private int _polishingDone;
 
@@ -96,10 +96,10 @@ namespace GameCore.Managers
 
                     break;
                 case TypeOfDisease.RABBISH:
-                    _rabbishCleaned++;
+                    _rubbishCleaned++;
                     _progress.UpdateProgress();
                     _gamePage.PlayerProgressUpdated(true);
-                    if (_rabbishCleaned >= GOAL_COUNT)
+                    if (_rubbishCleaned >= GOAL_COUNT)
                     {
                         SetNextGamePhase();
                         _progress.SetNextState();
@@ -121,7 +121,7 @@ namespace GameCore.Managers
                     _dentClipsDone++;
                     _progress.UpdateProgress();
                     _gamePage.PlayerProgressUpdated(true);
-                    if (_dentClipsDone >= POOLING_TEETH_GOAL)
+                    if (_dentClipsDone >= PULLING_TEETH_GOAL)
                     {
                         SetNextGamePhase();
                         _progress.SetNextState();
@@ -129,10 +129,10 @@ namespace GameCore.Managers
 
                     break;
                 case TypeOfDisease.IMPLANT_SETTING:
-                    _toothSetted++;
+                    _toothSet++;
                     _progress.UpdateProgress();
                     _gamePage.PlayerProgressUpdated(true);
-                    if (_toothSetted >= CHANGE_TEETH_GOAL_COUNT)
+                    if (_toothSet >= CHANGE_TEETH_GOAL_COUNT)
                     {
                         SetNextGamePhase();
                         _progress.SetNextState();
@@ -144,7 +144,7 @@ namespace GameCore.Managers
                     _creamCovered++;
                     _progress.UpdateProgress();
                     _gamePage.PlayerProgressUpdated(true);
-                    if (_creamCovered >= POLISHING_GOAL)
+                    if (_creamCovered >= CREAM_GOAL)
                     {
                         SetNextGamePhase();
                         _progress.SetNextState();
@@ -154,7 +154,7 @@ namespace GameCore.Managers
                 case TypeOfDisease.POLISHING:
                     _polishingDone++;
                     _progress.UpdateProgress();
-                    if (_polishingDone >= POOLING_TOOL_TEETH_GOAL)
+                    if (_polishingDone >= POLISHING_GOAL)
                     {
                         _gamePage.PlayerProgressUpdated(true);
                         SetNextGamePhase();
@@ -219,7 +219,7 @@ namespace GameCore.Managers
         /// <returns></returns>
         private bool CheckFirstPartStatus()
         {
-            if (_cleanTeethCounter >= SMALL_STEP_GOAL && _rabbishCleaned >= GOAL_COUNT) return true;
+            if (_cleanTeethCounter >= SMALL_STEP_GOAL && _rubbishCleaned >= GOAL_COUNT) return true;
             return false;
         }
 
@@ -229,7 +229,7 @@ namespace GameCore.Managers
         /// <returns></returns>
         private bool CheckSecondPartStatus()
         {
-            if (_injectionDone >= SYRINGE_GOAL && _dentClipsDone >= POOLING_TEETH_GOAL) return true;
+            if (_injectionDone >= SYRINGE_GOAL && _dentClipsDone >= PULLING_TEETH_GOAL) return true;
 
             return false;
         }
@@ -240,7 +240,7 @@ namespace GameCore.Managers
         /// <returns></returns>
         private bool CheckThirdPartStatus()
         {
-            if (_toothSetted >= CHANGE_TEETH_GOAL_COUNT) return true;
+            if (_toothSet >= CHANGE_TEETH_GOAL_COUNT) return true;
             return false;
         }
 
@@ -250,7 +250,7 @@ namespace GameCore.Managers
         /// <returns></returns>
         private bool CheckFourthPartStatus()
         {
-            if (_polishingDone >= POOLING_TOOL_TEETH_GOAL) return true;
+            if (_polishingDone >= POLISHING_GOAL) return true;
             return false;
         }
 
