@@ -168,7 +168,7 @@ namespace GameCore.Managers
             }
             else
             {
-                _valueForMotion = (float) _currentProgress / (float) _maxProgress;
+                _valueForMotion = (float) _currentProgress / _maxProgress;
             }
 
             _timer.StopTimer(ProgressMotion);

@@ -27,7 +27,7 @@ namespace GameCore.Managers
         public void Init()
         {
             _animalsQueue = new List<AnimalTypes>();
-            RandomInset();
+            FillQueueRandomly();
         }
 
         /// <summary>
@@ -37,7 +37,7 @@ namespace GameCore.Managers
         {
         }
 
-        private void RandomInset()
+        private void FillQueueRandomly()
         {
             while (_animalsQueue.Count != 4)
             {
@@ -61,7 +61,7 @@ namespace GameCore.Managers
         public void RandomizeQueue()
         {
             _animalsQueue.Clear();
-            RandomInset();
+            FillQueueRandomly();
         }
 
         public void ChooseAnimal(AnimalTypes type)
