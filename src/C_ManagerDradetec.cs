@@ -155,7 +155,7 @@ public class C_ManagerDradetec : MonoBehaviour
 
     public static void f_AppExit()
     {
-        C_JavaBridge.f_OuitApp();
+        C_JavaBridge.f_QuitApp();
         // The native finish runs before Unity's quit so the plugin can close its activity.
         Application.Quit();
     }

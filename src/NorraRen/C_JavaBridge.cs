@@ -38,7 +38,7 @@ namespace NorraRen
                 return 0;
         }
 
-        public static void f_OuitApp()
+        public static void f_QuitApp()
         {
             if (m_java != null)
                 m_java.CallStatic("fFinish");

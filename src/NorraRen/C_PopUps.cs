@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using Object = System.Object;
 
 namespace NorraRen
 {
@@ -77,13 +76,13 @@ namespace NorraRen
             }
 
             // Needs f_Init to have run, or mc_this is null here.
-            mc_this.f_SendJawa(title, mess, butOk, butNo);
+            mc_this.f_SendJava(title, mess, butOk, butNo);
         }
 
         /// <summary>
         /// Creates the native class directly, so it fails off Android.
         /// </summary>
-        public void f_SendJawa(string _title, string _mess, string _butOk, string _butNo)
+        public void f_SendJava(string _title, string _mess, string _butOk, string _butNo)
         {
             new AndroidJavaClass("com.yovostudio.plugin.C_Popups").CallStatic("fShowDialog", _title, _mess, _butOk, _butNo);
         }
