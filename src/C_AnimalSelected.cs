@@ -42,16 +42,16 @@ public class C_AnimalSelected : MonoBehaviour
         else
         {
             // If m_indexActive is not in the list, index 0 is removed.
-            int activIndex = 0;
+            int activeIndex = 0;
             for (int i = 0; i < ml_index.Count; i++)
             {
                 if (ml_index[i] == m_indexActive)
                 {
-                    activIndex = i;
+                    activeIndex = i;
                     break;
                 }
             }
-            ml_index.RemoveAt(activIndex);
+            ml_index.RemoveAt(activeIndex);
             System.Collections.Generic.List<int> index = new System.Collections.Generic.List<int>();
             // Picks from animals neither shown nor just chosen. With {1,3} and 3 chosen, it draws
             // from 0 and 2.

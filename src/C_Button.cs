@@ -10,7 +10,7 @@ public class C_Button : MonoBehaviour
 
     #region ENUM
     /// <summary>
-    /// TyrpeBut
+    /// TypeBut
     /// </summary>
     public enum TypeBut
     {

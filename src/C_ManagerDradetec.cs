@@ -75,7 +75,7 @@ public class C_ManagerDradetec : MonoBehaviour
     }
 
     /// <summary>
-    /// Пврочительная загрузка межстраничнной реклаыы
+    /// Принудительная загрузка межстраничной рекламы
     /// </summary>
     public static void f_InterShow()
     {
@@ -140,7 +140,7 @@ public class C_ManagerDradetec : MonoBehaviour
     }
 
     /// <summary>
-    /// Get procces name
+    /// Get package name
     /// </summary>
     public static string f_GetPackageName()
     {

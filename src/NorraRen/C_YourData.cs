@@ -6,7 +6,7 @@ namespace NorraRen {
 /// </summary>
 public class C_YourData : MonoBehaviour
 {
-        #region ENUN
+        #region ENUM
         public enum PosBanner { top, down };
         #endregion
 

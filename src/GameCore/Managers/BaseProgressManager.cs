@@ -5,7 +5,7 @@ using UnityEngine;
 namespace GameCore.Managers
 {
     /// <summary>
-    /// Класс контрллера прогресса
+    /// Класс контроллера прогресса
     /// </summary>
     public class BaseProgressManager : IManager, IPlayerProgressManager
     {
@@ -35,7 +35,7 @@ namespace GameCore.Managers
         private float _barSpeed = 3f;
 
         /// <summary>
-        /// Значние для анимации изменения прогресс бара
+        /// Значение для анимации изменения прогресс бара
         /// </summary>
         private float _valueForMotion;
 

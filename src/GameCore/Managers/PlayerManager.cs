@@ -31,7 +31,7 @@ namespace GameCore.Managers
         }
 
         /// <summary>
-        /// Метор, отвечающий за обновление игры в потоке Apps
+        /// Метод, отвечающий за обновление игры в потоке Apps
         /// </summary>
         public void Update()
         {
