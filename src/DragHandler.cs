@@ -240,9 +240,9 @@ public class DragHandler : MonoBehaviour , IPointerUpHandler, IEventSystemHandle
                 gameObject.transform.localScale = new Vector3(1.2f, 1.2f, 1f);
                 break;
             case "DentClip":
-                var script = transform.Find("CollisionObject").GetComponent<DentClipComponent>();
+                var dentClip = transform.Find("CollisionObject").GetComponent<DentClipComponent>();
                 // A clip that cannot return stays where it was dropped, tilted as if in use.
-                if (script.canReturn)
+                if (dentClip.canReturn)
                 {
                     _coroutine = StartCoroutine(MoveToStartPosition(PositionHolder.GetPositionByName(gameObject.name)));
                     gameObject.transform.localScale =new Vector3(0.7f, 0.7f, 1f);
